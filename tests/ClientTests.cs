@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -77,7 +78,9 @@ namespace Galrono.Licensing.ServiceModel.Tests
                 string address = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/";
                 ActivationMessage message = new ActivationMessage(42, "Galrono", 1001, 123456789012L, "Ann", "ann@example.com", "2.1", "Acme");
 
+                Stopwatch watch = Stopwatch.StartNew();
                 Assert.Throws<TimeoutException>(() => new ActivationClient(address).GetActivationResponse(message, 500));
+                Assert.True(watch.ElapsedMilliseconds < 5000);
             }
             finally
             {
